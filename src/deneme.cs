@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class deneme : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+        
+    }
+}
