@@ -149,7 +149,7 @@ public class ScreenRightInput : MonoBehaviour, IDragHandler, IPointerUpHandler, 
 		{
 			this.player.GetComponent<player>().Reload = true;
 			
-			this.player.GetComponent<player>().rr = 33;
+			this.player.GetComponent<player>().ReloadStage = 33;
 		}
 	}
 	

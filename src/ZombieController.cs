@@ -273,7 +273,7 @@ public class ZombieController : MonoBehaviour
                 agent.enabled = false;
             if (kurt)
             {
-                gameStats.kurt -= 1;
+                gameStats.wolfCount -= 1;
                 gameStats.DeadEnemyCount[2] += 1;
             }
             else

@@ -32,7 +32,7 @@ public class loading : MonoBehaviour
         {
             Destroy(LoadingPanel.transform.parent.gameObject);
             GameObject.FindWithTag("system").GetComponent<system>().MaxZombiePoint = 2;
-            GameObject.FindWithTag("Player").GetComponent<reklam>().enabled = true;
+            GameObject.FindWithTag("Player").GetComponent<reklam2>().enabled = true;
         }
 
     }

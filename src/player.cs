@@ -96,7 +96,7 @@ public class player : MonoBehaviour {
 						canvas1.SetActive (false);
 						canvas2.SetActive (true);
 						sys.enabled = false;
-			StartCoroutine (GetComponent<reklam> ().ReklamiGoster ());
+			StartCoroutine (GetComponent<reklam2> ().ReklamiGoster ());
 						anim.SetBool ("dead", true);
 						anim.SetLayerWeight (2, 0);
 						scRight.range = false;

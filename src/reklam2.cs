@@ -24,7 +24,7 @@ public class reklam2 : MonoBehaviour {
 			saniye = 2;
 		}
 	}
-	private IEnumerator ReklamiGoster()
+	public IEnumerator ReklamiGoster()
 	{
 		while (!reklamObjesi.IsLoaded())
 		{

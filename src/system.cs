@@ -16,8 +16,8 @@ public class system : MonoBehaviour {
 	public int CurrentZombiePoint;
 	public int MaxZombiePoint = 2;
 
-	public int money;
-	public int score;
+	public int para;
+	public int puan;
 	public Text paraText;
 	public Text paraTargetText;
 	public int paraTarget;
@@ -31,7 +31,7 @@ public class system : MonoBehaviour {
 	public int legen_para = 1;
 	public int tam_para = 1;
 	public int final_para = 5;
-	public int[] DeadEnemyCount = new int[3];
+	public int[] DeadEnemyCount = new int[4];
 
 	public int normal;
 	public int kosanZombi = 11;
@@ -74,7 +74,7 @@ public class system : MonoBehaviour {
 
 
 	void Start () {
-		paraText.text = ""+money;
+		paraText.text = ""+para;
 		// Int Random.Range excludes its maximum, so the first wait is 5 to 19 seconds and the
 		// first mutant target is 60 to 99 seconds.
 		DownloadSaniye = UnityEngine.Random.Range(5, 20);
@@ -132,17 +132,17 @@ public class system : MonoBehaviour {
 
 				// Past score 600, each tick lowers kosanZombi by one down to 2 and zeroes DS_Top.
 				// Nine ticks take the kosan chance from 1 in 11 to 1 in 2.
-				if(score > 40 && score < 100){
+				if(puan > 40 && puan < 100){
 					DS_Top = 9;
 				}
-				if(score > 100 && score < 200){
+				if(puan > 100 && puan < 200){
 					MaxZombiePoint = 3;
 					DS_Top = 8;
 				}
-				if(score > 200 && score < 600){
+				if(puan > 200 && puan < 600){
 					MaxZombiePoint = 4;
 				}
-				if(score > 600 && kosanZombi > 2){
+				if(puan > 600 && kosanZombi > 2){
 					kosanZombi--;
 					DS_Top = 0;
 				}
@@ -164,7 +164,7 @@ public class system : MonoBehaviour {
 				}
 
 				DownloadSaniye = UnityEngine.Random.Range(0, DS_Top);
-				if(score > 1300 && wolfZombi > 1){
+				if(puan > 1300 && wolfZombi > 1){
 					wolfZombi--;
 					if(DS_Top > 1)
 						DS_Top--;
