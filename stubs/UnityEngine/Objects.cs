@@ -94,10 +94,10 @@ namespace UnityEngine
             components.Add(c);
         }
 
-        public void SendMessage(string methodName)
+        public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in components.ToArray())
-                Engine.Call(c, methodName);
+                Engine.Call(c, methodName, value);
         }
 
         public static GameObject Find(string name) => Engine.Scene().Find(go => go.name == name && go.activeInHierarchy);

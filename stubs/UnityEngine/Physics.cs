@@ -124,23 +124,16 @@ namespace UnityEngine
                     bool was = touching.Contains((a, b));
                     if (a.isTrigger || b.isTrigger)
                     {
-                        Send(a, was ? "OnTriggerStay" : "OnTriggerEnter", b);
-                        Send(b, was ? "OnTriggerStay" : "OnTriggerEnter", a);
+                        a.gameObject.SendMessage(was ? "OnTriggerStay" : "OnTriggerEnter", b);
+                        b.gameObject.SendMessage(was ? "OnTriggerStay" : "OnTriggerEnter", a);
                     }
                     else if (!was)
                     {
-                        Send(a, "OnCollisionEnter", new Collision());
-                        Send(b, "OnCollisionEnter", new Collision());
+                        a.gameObject.SendMessage("OnCollisionEnter", new Collision());
+                        b.gameObject.SendMessage("OnCollisionEnter", new Collision());
                     }
                 }
             touching = now;
-        }
-
-        static void Send(Collider to, string message, object other)
-        {
-            foreach (Component c in to.gameObject.components.ToArray())
-                if (c is MonoBehaviour)
-                    Engine.Call(c, message, other);
         }
     }
 }
