@@ -41,16 +41,7 @@ namespace UnityEngine
 
         internal static List<GameObject> Scene() => objects.FindAll(go => go.inScene);
 
-        static List<MonoBehaviour> Behaviours()
-        {
-            List<MonoBehaviour> found = new List<MonoBehaviour>();
-            foreach (GameObject go in Scene())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is MonoBehaviour b)
-                            found.Add(b);
-            return found;
-        }
+        static MonoBehaviour[] Behaviours() => Array.ConvertAll(Object.FindObjectsOfType(typeof(MonoBehaviour)), o => (MonoBehaviour)o);
 
         static bool Live(Behaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 

@@ -57,7 +57,7 @@ namespace UnityEngine
         {
             List<Collider> found = new List<Collider>();
             foreach (Object o in Object.FindObjectsOfType(typeof(Collider)))
-                if (((Collider)o).enabled && ((Collider)o).gameObject.activeInHierarchy)
+                if (((Collider)o).enabled)
                     found.Add((Collider)o);
             return found;
         }
