@@ -84,9 +84,7 @@ public static class Scenes
         sys.kurt_Prefab = Wolf();
         sys.mutant = Zombie("mutant", Inspector.MutantHealth);
         sys.mutant.AddComponent<boss>();
-        GameObject hitBox = Make("hitBox", sys.mutant.transform, 0, 1, 0.5f);
-        Box(hitBox, 1, 1.5f, 0.5f, true);
-        hitBox.AddComponent<bossHit>();
+        sys.mutant.GetComponent<ZombieController>().chest.gameObject.AddComponent<bossHit>();
         sys.spawnPoints = new[] { Make("spawn0", null, 0, 0, 20).transform, Make("spawn1", null, 8, 0, 20).transform };
         sys.SpawnPoint_Yer = new[] { Make("yer0", null, -6, 0, -15).transform, Make("yer1", null, 6, 0, -15).transform };
 

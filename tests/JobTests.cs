@@ -288,10 +288,19 @@ public class JobTests
     public void MutantChargeRunsStraightAtThePlayerAndEndsOnTheHit()
     {
         system sys = Game.Play();
-        ZombieController mutant = Game.Spawn(sys.mutant, 0, 10);
+        ZombieController mutant = Game.Spawn(sys.mutant, 0, 11);
         boss charge = mutant.GetComponent<boss>();
-        Engine.Press(KeyCode.Space);
-        Program.Step();
+        for (int i = 0; i < 15; i++)
+        {
+            if (i == 12)
+            {
+                Program.Press("ScreenRightInput.change_magazine");
+                Game.Run(2.2f);
+            }
+            Game.Shoot(Game.Part(mutant, "chest").position);
+        }
+        Assert.Equal(1490, mutant.can);
+        Assert.Equal(new[] { 2, 1500 }, new[] { charge.QuickAttackCount, charge.canTavanı });
         Assert.True(charge.SpecialAttack);
         player py = Game.Find<player>();
         Assert.True(Game.RunUntil(() => !charge.SpecialAttack, 3));
