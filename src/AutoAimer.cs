@@ -88,15 +88,15 @@ public class AutoAimer : MonoBehaviour
     void deneme()
     {
   
-        // At most one entry is added or removed per call, and removal always drops index 0.
-        if (nodes.Count > angles.Count)
+        // Entries are added or removed until the counts match, and removal always drops index 0.
+        while (nodes.Count > angles.Count)
         {
             angles.Add(0);
             lastNode.Add(Vector3.zero);
             lastNode2.Add(Vector3.zero);
             deltas.Add(0);
         }
-        if (nodes.Count < angles.Count)
+        while (nodes.Count < angles.Count)
         {
             angles.RemoveAt(0);
             lastNode.RemoveAt(0);

@@ -250,7 +250,7 @@ public class FireWeapon : MonoBehaviour
                             Vector3 ForwardNormal = camera.transform.GetChild(0).forward.normalized;
                             Vector3 moveForce = new Vector3(
                             ForwardNormal.x,
-                            seciliTransform.localPosition.y,
+                            0,
                             ForwardNormal.z
                             );
 

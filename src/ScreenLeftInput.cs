@@ -265,7 +265,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 			
 			
 			if (ry.transform.tag == "shotGunStore"){
-				if (!this.open.GetComponent<Image>().enabled)
+				if (!player.GetComponent<player>().shotGunStore || !this.open.GetComponent<Image>().enabled)
 				{
 					this.open.GetComponent<Image>().enabled = true;
 					player.GetComponent<player>().shotGunStore = true;
@@ -284,7 +284,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 			
 			if (ry.transform.tag == "birincikapi")
 			{
-				if (!this.open.GetComponent<Image>().enabled)
+				if (!player.GetComponent<player>().birinciKapi || !this.open.GetComponent<Image>().enabled)
 				{
 					this.open.GetComponent<Image>().enabled = true;
 					
@@ -302,7 +302,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 			
 			if (ry.transform.tag == "box")
 			{
-				if (!open.GetComponent<open>().box && !this.open.GetComponent<Image>().enabled)
+				if (!open.GetComponent<open>().box && (!player.GetComponent<player>().box || !this.open.GetComponent<Image>().enabled))
 				{
 					this.open.GetComponent<Image>().enabled = true;
 					player.GetComponent<player>().box = true;
@@ -321,7 +321,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 			
 			if (ry.transform.tag == "ikinciKapi")
 			{
-				if (!this.open.GetComponent<Image>().enabled)
+				if (!player.GetComponent<player>().ikinciKapi || !this.open.GetComponent<Image>().enabled)
 				{
 					this.open.GetComponent<Image>().enabled = true;
 					player.GetComponent<player>().ikinciKapi = true;

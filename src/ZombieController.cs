@@ -325,9 +325,7 @@ public class ZombieController : MonoBehaviour
                     gameStats.paraTargetSüre = 0;
                     gameStats.puan += ((gameStats.final_para) * 4);
                 }
-
-
-                if (kosanZombi)
+                else if (kosanZombi)
                 {
                     gameStats.para += ((gameStats.final_para) * 3);
                     gameStats.paraText.text = "" + gameStats.para;

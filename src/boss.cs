@@ -58,7 +58,7 @@ public class boss : MonoBehaviour
                 QuickAttackCount--;
             }
         }
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.Space))
         {
             SpecialAttack = true;
         }
@@ -78,6 +78,7 @@ public class boss : MonoBehaviour
                     transform.GetChild(2).GetComponent<Animator>().SetBool("attack2", false);
                     hitting = false;
                 QuickAttackTime = 0;
+                return;
                 }
 
             QuickAttackTime += Time.deltaTime;

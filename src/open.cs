@@ -129,8 +129,8 @@ if(player.GetComponent<player>().shotGunStore){
 			}
 	}
 if(player.GetComponent<player>().box){
-			// !take blocks a new spin while a prize is still waiting to be collected.
-			if ( !take&& syt.para >= fiyatlar[2]) {
+			// !box and !take block a new spin while one runs or a prize is still waiting to be collected.
+			if ( !box&& !take&& syt.para >= fiyatlar[2]) {
 				box = true;
 				// a picks the first child shown in the cycle and t picks the prize on its own; int
 				// Random.Range excludes the maximum, so both are valid child indices.
@@ -146,8 +146,8 @@ if(player.GetComponent<player>().box){
 			}
 
 	}
-// take stays true from second 4 until the reset after 14, and collecting sets süre to 12 so the
-// next Update starts the closing phase.
+// take stays true from second 4 until the prize is collected or the reset after 14, and collecting
+// sets süre to 12 so the next Update starts the closing phase.
 if(take){
 int wepID=int.Parse(RangeBox.GetChild (t).name);
 		if (wep.EquipWeapon.Count < wep.maxWeapon) {
@@ -162,6 +162,7 @@ int wepID=int.Parse(RangeBox.GetChild (t).name);
 			wep.changeWeapon (wepID);
 				}
 			süre=12;
+			take = false;
 		player.GetComponent<weapon>().cephane[wepID]=player.GetComponent<weapon>().cephaneKapasitesi[wepID];
 		player.GetComponent<weapon>().cephaneText.text=""+player.GetComponent<weapon>().cephane[wepID];
 		player.GetComponent<weapon>().şarjör[wepID]=player.GetComponent<weapon>().şarjörKapasitesi[wepID];

@@ -60,10 +60,10 @@ public class weapon : MonoBehaviour {
 	}
 	public void Reload(){
 		// Example: capacity 30 and magazine 7 give eksik 23. With 150 in reserve the result is 30
-		// and 127; with 10 it is 17 and 0. With 0 in reserve the weapon leaves EquipWeapon and
-		// weapon 3 is selected.
+		// and 127; with 10 it is 17 and 0. Weapon 3 always refills fully; any other weapon with 0
+		// in reserve leaves EquipWeapon and weapon 3 is selected.
 		int eksik = şarjörKapasitesi[weaponID] - şarjör[weaponID];
-		if(cephane[weaponID] >= eksik){
+		if(cephane[weaponID] >= eksik || weaponID == 3){
 			şarjör[weaponID] = şarjör[weaponID] + eksik;
 			cephane[weaponID] -= eksik;
 		}else if(cephane[weaponID] > 0){

@@ -306,17 +306,26 @@ public class JobTests
         Assert.True(Game.RunUntil(() => !charge.SpecialAttack, 3));
         Assert.InRange(mutant.transform.position.z, 0.5f, 1.5f);
         Assert.Equal(70, py.can);
+        Program.Step();
+        Assert.False(charge.hitting);
     }
 
     [Fact]
     public void AutoAimSnapsTheCameraOntoANearbyEnemy()
     {
         system sys = Game.Play();
+        ZombieController other = UnityEngine.Object.Instantiate(sys.zombie[0], new Vector3(-10, 0, 12), Quaternion.identity).GetComponent<ZombieController>();
         ZombieController zombie = Game.Spawn(sys.zombie[0], 1.5f, 12);
+        AutoAimer aimer = Game.Find<AutoAimer>();
+        Assert.Equal(2, aimer.angles.Count);
         Transform cam = Game.Camera;
         Game.Run(0.1f);
         Assert.InRange(cam.parent.eulerAngles.y, 2, 15);
         Assert.InRange(Vector3.Angle(cam.forward, zombie.targetPos.position - cam.position), 0, 1.5f);
+        zombie.can = other.can = 0;
+        Program.Step();
+        Program.Step();
+        Assert.Empty(aimer.angles);
     }
 
     [Fact]

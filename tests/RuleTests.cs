@@ -25,6 +25,11 @@ public class RuleTests
         Assert.Equal(new[] { 3 }, wep.EquipWeapon);
         Assert.Equal(3, wep.weaponID);
         Assert.False(wep.open.activeSelf);
+        wep.şarjör[3] = 0;
+        wep.cephane[3] = 0;
+        wep.Reload();
+        Assert.Equal(12, wep.şarjör[3]);
+        Assert.Equal(new[] { 3 }, wep.EquipWeapon);
     }
 
     [Fact]
@@ -78,6 +83,7 @@ public class RuleTests
         system sys = Game.Play();
         sys.para = 400;
         open store = Game.Find<open>();
+        Game.Stand(1.8f, 0, 90);
         Game.Stand(-1.9f, 2, 270);
         Program.Press("open.Open");
         Assert.Equal(new[] { 1, 5, 11, 250 }, new[] { sys.Room, sys.MaxZombiePoint, sys.kosanZombi, sys.para });
@@ -102,6 +108,9 @@ public class RuleTests
         Program.Press("open.Open");
         Assert.True(store.box);
         Assert.Equal(100, sys.para);
+        sys.para = 300;
+        Program.Press("open.Open");
+        Assert.Equal(300, sys.para);
         Game.Run(5);
         Image icon = store.GetComponent<Image>();
         Assert.True(icon.enabled);
@@ -112,7 +121,7 @@ public class RuleTests
         Assert.Equal(wep.şarjörKapasitesi[prize], wep.şarjör[prize]);
         Game.Run(2.1f);
         Assert.False(store.box);
-        Assert.Equal(100, sys.para);
+        Assert.Equal(300, sys.para);
     }
 
     [Fact]
@@ -149,7 +158,7 @@ public class RuleTests
     [Theory]
     [InlineData("zombie", false, 0, 5)]
     [InlineData("zombie", true, 1, 15)]
-    [InlineData("wolf", false, 2, 25)]
+    [InlineData("wolf", false, 2, 20)]
     [InlineData("mutant", false, 3, 25)]
     public void EachEnemyKindIsCountedAndPaid(string kind, bool runner, int index, int reward)
     {
@@ -220,6 +229,11 @@ public class RuleTests
         GameObject wall = new GameObject("crate");
         wall.transform.position = new Vector3(0, 1, 6);
         wall.AddComponent<BoxCollider>();
+        Debug.isDebugBuild = false;
+        Engine.Press(KeyCode.Space);
+        Program.Step();
+        Debug.isDebugBuild = true;
+        Assert.False(mutant.GetComponent<boss>().SpecialAttack);
         Engine.Press(KeyCode.Space);
         Program.Step();
         Assert.True(Game.RunUntil(() => !mutant.GetComponent<boss>().SpecialAttack, 2));

@@ -245,6 +245,11 @@ namespace UnityEngine
         public static void Quit() => Engine.quit = true;
     }
 
+    public static class Debug
+    {
+        public static bool isDebugBuild = true;
+    }
+
     public static class PlayerPrefs
     {
         static Dictionary<string, int> ints = new Dictionary<string, int>();
