@@ -90,7 +90,7 @@ public class FireWeapon : MonoBehaviour
                 StartCoroutine(muzzle());
                 if (currentShotFrame == 0)
                 {
-                    GameObject shotSound = Instantiate(gunSound, transform.position, transform.rotation) as GameObject;
+                    Instantiate(gunSound, transform.position, transform.rotation);
                     currentShotFrame = framesBeforeNextShot;
                 }
                 else
@@ -105,7 +105,7 @@ public class FireWeapon : MonoBehaviour
                     {
                         Vector3 hitPosition = rayHit.point + ((rayHit.normal) * 0.01f);
                         Quaternion hitRotation = Quaternion.FromToRotation(Vector3.up, rayHit.normal);
-                        GameObject bulletHol = Instantiate(bulletHole, hitPosition, hitRotation) as GameObject;
+                        Instantiate(bulletHole, hitPosition, hitRotation);
                     }
                     else
                         if (rayHit.transform.GetComponent<Rigidbody>() != null)
@@ -246,7 +246,6 @@ public class FireWeapon : MonoBehaviour
                         if (!rayHit.transform.root.GetComponent<ZombieController>().kurt)
                         {
                             Transform seciliTransform = rayHit.transform.root.GetComponent<ZombieController>().solAyak.transform;
-                            int movementSpeed = 10;
                             Vector3 ForwardNormal = camera.transform.GetChild(0).forward.normalized;
                             Vector3 moveForce = new Vector3(
                             ForwardNormal.x,
@@ -334,7 +333,7 @@ public class FireWeapon : MonoBehaviour
                 }
             }
             StartCoroutine(muzzle());
-            GameObject shotSound = Instantiate(gunSound, transform.position, transform.rotation) as GameObject;
+            Instantiate(gunSound, transform.position, transform.rotation);
 
             sekme(GetComponent<weapon>().weapons[GetComponent<weapon>().weaponID], kickX, kickY, kickZ);
             if (Physics.Raycast(camera.transform.GetChild(0).position, camera.transform.GetChild(0).forward, out rayHit))
@@ -344,7 +343,7 @@ public class FireWeapon : MonoBehaviour
                 {
                     Vector3 hitPosition = rayHit.point + ((rayHit.normal) * 0.01f);
                     Quaternion hitRotation = Quaternion.FromToRotation(Vector3.up, rayHit.normal);
-                    GameObject bulletHol = Instantiate(bulletHole, hitPosition, hitRotation) as GameObject;
+                    Instantiate(bulletHole, hitPosition, hitRotation);
                 }
                 else
                    if (rayHit.transform.GetComponent<Rigidbody>() != null)
@@ -485,7 +484,6 @@ public class FireWeapon : MonoBehaviour
                     if (!rayHit.transform.root.GetComponent<ZombieController>().kurt)
                     {
                         Transform seciliTransform = rayHit.transform.root.GetComponent<ZombieController>().solAyak.transform;
-                        int movementSpeed = 10;
                         Vector3 ForwardNormal = camera.transform.GetChild(0).forward.normalized * 3;
                         Vector3 moveForce = new Vector3(
                         ForwardNormal.x,
@@ -512,7 +510,6 @@ public class FireWeapon : MonoBehaviour
                     if (!rayHit.transform.root.GetComponent<ZombieController>().kurt)
                     {
                         Transform seciliTransform = rayHit.transform.root.GetComponent<ZombieController>().SagAyak.transform;
-                        int movementSpeed = 10;
                         Vector3 ForwardNormal = camera.transform.GetChild(0).forward.normalized * 3;
                         Vector3 moveForce = new Vector3(
                         ForwardNormal.x,

@@ -270,8 +270,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 					this.open.GetComponent<Image>().enabled = true;
 					player.GetComponent<player>().shotGunStore = true;
 					
-					int ded=open.GetComponent<open>().fiyatlar[0];
-					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + ded;
+					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + open.GetComponent<open>().fiyatlar[0];
 					this.open.transform.GetChild(0).gameObject.SetActive(true);
 					this.open.transform.GetChild(1).gameObject.SetActive(true);
 				}
@@ -289,8 +288,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 					this.open.GetComponent<Image>().enabled = true;
 					
 					player.GetComponent<player>().birinciKapi = true;
-					int ded2=open.GetComponent<open>().fiyatlar[1];
-					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + ded2;
+					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + open.GetComponent<open>().fiyatlar[1];
 					this.open.transform.GetChild(0).gameObject.SetActive(true);
 					this.open.transform.GetChild(1).gameObject.SetActive(true);
 				}
@@ -307,8 +305,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 					this.open.GetComponent<Image>().enabled = true;
 					player.GetComponent<player>().box = true;
 					
-					int ded3=open.GetComponent<open>().fiyatlar[2];
-					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + ded3;
+					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + open.GetComponent<open>().fiyatlar[2];
 					this.open.transform.GetChild(0).gameObject.SetActive(true);
 					this.open.transform.GetChild(1).gameObject.SetActive(true);
 				}
@@ -325,8 +322,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 				{
 					this.open.GetComponent<Image>().enabled = true;
 					player.GetComponent<player>().ikinciKapi = true;
-					int ded4=open.GetComponent<open>().fiyatlar[3];
-					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + ded4;
+					this.open.transform.GetChild(1).gameObject.GetComponent<Text>().text = "" + open.GetComponent<open>().fiyatlar[3];
 					this.open.transform.GetChild(0).gameObject.SetActive(true);
 					this.open.transform.GetChild(1).gameObject.SetActive(true);
 					

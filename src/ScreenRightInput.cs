@@ -118,27 +118,18 @@ public class ScreenRightInput : MonoBehaviour, IDragHandler, IPointerUpHandler, 
     public void changeWeapon()
 	{
 		
-		weapon component = player.GetComponent<weapon>();
+		weapon wep = player.GetComponent<weapon>();
 		player.GetComponent<FireWeapon>().shotGunReload = false;
 		
-		int num = component.EquipWeapon.IndexOf(component.weaponID);
+		int index = wep.EquipWeapon.IndexOf(wep.weaponID);
 		
-		if(num == component.EquipWeapon.Count - 1)
+		if(index == wep.EquipWeapon.Count - 1)
 		{
-			
-			int firstWeaponId = component.EquipWeapon[0];
-			
-			this.player.GetComponent<weapon>().changeWeapon(firstWeaponId);
-			
+			wep.changeWeapon(wep.EquipWeapon[0]);
 		}
 		else
 		{
-			
-			int nextWeaponId = component.EquipWeapon[num + 1];
-			
-			
-			this.player.GetComponent<weapon>().changeWeapon(nextWeaponId);
-			
+			wep.changeWeapon(wep.EquipWeapon[index + 1]);
 		}
 	}
 	

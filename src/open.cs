@@ -18,7 +18,6 @@ public GameObject ikinciKapi;
 	public Transform[] RangeBoxPoints;
 	private float süre;
 	private float tekrarla;
-	private int a;
 	private int i;
 	private int t;
 	private bool take;
@@ -132,11 +131,10 @@ if(player.GetComponent<player>().box){
 			// !box and !take block a new spin while one runs or a prize is still waiting to be collected.
 			if ( !box&& !take&& syt.para >= fiyatlar[2]) {
 				box = true;
-				// a picks the first child shown in the cycle and t picks the prize on its own; int
+				// i picks the first child shown in the cycle and t picks the prize on its own; int
 				// Random.Range excludes the maximum, so both are valid child indices.
-				a = Random.Range (0, RangeBox.childCount);
-				RangeBox.GetChild (a).gameObject.SetActive (true);
-				i = a;
+				i = Random.Range (0, RangeBox.childCount);
+				RangeBox.GetChild (i).gameObject.SetActive (true);
 				t = Random.Range (0, RangeBox.childCount);
 				GetComponent<Image> ().enabled = false;
 				transform.GetChild (0).gameObject.SetActive (false);

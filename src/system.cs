@@ -254,7 +254,7 @@ public class system : MonoBehaviour {
 			for (int i = 0; i < bb; i++) {
 				Vector3 s = yerEdin (spawnPoints);
 				int ty = UnityEngine.Random.Range (0, zombie.Length);
-				GameObject zom = Instantiate(zombie[ty], s, zombie[ty].transform.rotation) as GameObject;
+				GameObject zom = Instantiate(zombie[ty], s, zombie[ty].transform.rotation);
 				zom.GetComponent<ZombieController> ().kosanZombi = true;
 				CurrentZombiePoint++;
 				kosan++;
@@ -262,10 +262,9 @@ public class system : MonoBehaviour {
 		}
 		if(serp == 1){
 			print("ard2");
-			int cc = 2;
-			for (int i = 0; i < cc; i++) {
+			for (int i = 0; i < 2; i++) {
 				Vector3 s = yerEdin (spawnPoints);
-				GameObject zom = Instantiate (kurt_Prefab, s, kurt_Prefab.transform.rotation) as GameObject;
+				Instantiate (kurt_Prefab, s, kurt_Prefab.transform.rotation);
 				CurrentZombiePoint++;
 				wolfCount++;
 			}
@@ -312,7 +311,7 @@ public class system : MonoBehaviour {
 				}else{
 					kullanılcak = kurt_Prefab;
 				}
-				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation) as GameObject;
+				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation);
 				if(tür == 0){
 					
 					CurrentZombiePoint++;
@@ -340,7 +339,7 @@ public class system : MonoBehaviour {
 				}else{
 					kullanılcak = kurt_Prefab;
 				}
-				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation) as GameObject;
+				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation);
 				if(tür == 0){
 					CurrentZombiePoint++;
 					normal++;
@@ -366,7 +365,7 @@ public class system : MonoBehaviour {
 				}else{
 					kullanılcak = kurt_Prefab;
 				}
-				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation) as GameObject;
+				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation);
 				if(tür == 0){
 					CurrentZombiePoint++;
 					normal++;
