@@ -2,7 +2,7 @@
  * Keeps tracking lists that run parallel to nodes and picks the node closest to the camera's
  * forward direction. While scRight is dragging, it measures how that closeness changes. Update
  * turns the latest change into the snaple flag, then turns the camera rig toward the chosen node
- * when the node is slightly off-centre. deneme runs first each frame so that targetİndex and
+ * when the node is slightly off-centre. trackNodes runs first each frame so that targetİndex and
  * deltaValue are current.
  */
 using System.Collections.Generic;
@@ -35,7 +35,7 @@ public class AutoAimer : MonoBehaviour
     void Update()
     {
 
-        deneme();
+        trackNodes();
 
      
 
@@ -65,15 +65,15 @@ public class AutoAimer : MonoBehaviour
 
         if (angles.Count > 0)
         {
-            // lastNode2 holds the camera position saved in deneme, so NodeDir points from the
+            // lastNode2 holds the camera position saved in trackNodes, so NodeDir points from the
             // camera to the target.
             Vector3 NodeDir=(nodes[targetİndex].position - lastNode2[targetİndex]).normalized;
             Vector3 playerExpectedDir = cam.forward.normalized;
-            float nodeDirPlayerDEtectedDirDif = Vector3.Angle(playerExpectedDir, NodeDir);
+            float nodeDirPlayerDetectedDirDif = Vector3.Angle(playerExpectedDir, NodeDir);
 
             // Snaps only when the target is between 1 and 15 degrees off the view. The rig copies
             // the rotation of otoAim_Obj's first child after that object looks at the node.
-            if (nodeDirPlayerDEtectedDirDif < 15 && nodeDirPlayerDEtectedDirDif > 1 && snaple)
+            if (nodeDirPlayerDetectedDirDif < 15 && nodeDirPlayerDetectedDirDif > 1 && snaple)
             {
                 otoAim_Obj.transform.LookAt(nodes[targetİndex]);
                 cam.transform.parent.rotation = otoAim_Obj.transform.GetChild(0).rotation;
@@ -85,7 +85,7 @@ public class AutoAimer : MonoBehaviour
 
     }
 
-    void deneme()
+    void trackNodes()
     {
   
         // Entries are added or removed until the counts match, and removal always drops index 0.

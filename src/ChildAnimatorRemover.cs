@@ -18,9 +18,9 @@ public class ChildAnimatorRemover : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        for (int a = 0; a < anims.Length; a++)
+        for (int i = 0; i < anims.Length; i++)
         {
-            Destroy(anims[a]);
+            Destroy(anims[i]);
         }
 
     }

@@ -596,11 +596,11 @@ public class FireWeapon : MonoBehaviour
 
             if (!scRight.range)
             {
-                Transform[] wepid = GetComponent<weapon>().weapons;
-                int weapId = GetComponent<weapon>().weaponID;
+                Transform[] weapons = GetComponent<weapon>().weapons;
+                int wepID = GetComponent<weapon>().weaponID;
 
-                wepid[weapId].transform.position = Vector3.Lerp(wepid[weapId].transform.position, GetComponent<player>().GunPos.GetChild(weapId).GetChild(0).position, Time.deltaTime * 3);
-                wepid[weapId].transform.rotation = Quaternion.Slerp(wepid[weapId].transform.rotation, GetComponent<player>().GunPos.GetChild(weapId).GetChild(0).rotation, rangeFloat);
+                weapons[wepID].transform.position = Vector3.Lerp(weapons[wepID].transform.position, GetComponent<player>().GunPos.GetChild(wepID).GetChild(0).position, Time.deltaTime * 3);
+                weapons[wepID].transform.rotation = Quaternion.Slerp(weapons[wepID].transform.rotation, GetComponent<player>().GunPos.GetChild(wepID).GetChild(0).rotation, rangeFloat);
             }
 
         }

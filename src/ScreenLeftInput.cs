@@ -63,9 +63,8 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 		anim = player.GetComponent<player>().anim;
 	}
 
-	private float a_deger(float f){
-		float result = Mathf.Sqrt((f*f)/2);
-		return result;
+	private float çapraz(float f){
+		return Mathf.Sqrt((f*f)/2);
 	}
 	
 	
@@ -139,19 +138,19 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 					
 					if (leftJoystick2.transform.position.x < leftJoystick1.transform.position.x)
 					{
-						rangeVector = player.transform.forward * a_deger(1) + player.transform.right * -1f * a_deger(1);
+						rangeVector = player.transform.forward * çapraz(1) + player.transform.right * -1f * çapraz(1);
 						rangeWalk(-1f, 1f);
-						player.transform.Translate(Vector3.forward * a_deger(Time.deltaTime * rangeHiz));
-						player.transform.Translate(-Vector3.right * a_deger(Time.deltaTime * rangeHiz));
+						player.transform.Translate(Vector3.forward * çapraz(Time.deltaTime * rangeHiz));
+						player.transform.Translate(-Vector3.right * çapraz(Time.deltaTime * rangeHiz));
 	
 					}
 					
 					if (leftJoystick2.transform.position.x > leftJoystick1.transform.position.x)
 					{
 						rangeWalk(1f, 1f);
-						rangeVector = player.transform.forward * a_deger(1) + player.transform.right * a_deger(1);
-						player.transform.Translate(Vector3.forward * a_deger(Time.deltaTime * rangeHiz));
-						player.transform.Translate(Vector3.right * a_deger(Time.deltaTime * rangeHiz));
+						rangeVector = player.transform.forward * çapraz(1) + player.transform.right * çapraz(1);
+						player.transform.Translate(Vector3.forward * çapraz(Time.deltaTime * rangeHiz));
+						player.transform.Translate(Vector3.right * çapraz(Time.deltaTime * rangeHiz));
 
 					}
 				}
@@ -182,17 +181,17 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 					if (leftJoystick2.transform.position.x < leftJoystick1.transform.position.x)
 					{
 						rangeWalk(-1f, -1f);
-						player.transform.Translate(-Vector3.forward * a_deger(Time.deltaTime * rangeHiz));
-						player.transform.Translate(-Vector3.right * a_deger(Time.deltaTime * rangeHiz));
-						rangeVector = player.transform.forward * -1 * a_deger(1) + player.transform.right * -1 * a_deger(1);
+						player.transform.Translate(-Vector3.forward * çapraz(Time.deltaTime * rangeHiz));
+						player.transform.Translate(-Vector3.right * çapraz(Time.deltaTime * rangeHiz));
+						rangeVector = player.transform.forward * -1 * çapraz(1) + player.transform.right * -1 * çapraz(1);
 					}
 					
 					if (leftJoystick2.transform.position.x > leftJoystick1.transform.position.x)
 					{
 						rangeWalk(1f, -1f);
-						player.transform.Translate(-Vector3.forward * a_deger(Time.deltaTime * rangeHiz));
-						player.transform.Translate(Vector3.right * a_deger(Time.deltaTime * rangeHiz));
-						rangeVector = player.transform.forward * -1 * a_deger(1)+player.transform.right * a_deger(1);
+						player.transform.Translate(-Vector3.forward * çapraz(Time.deltaTime * rangeHiz));
+						player.transform.Translate(Vector3.right * çapraz(Time.deltaTime * rangeHiz));
+						rangeVector = player.transform.forward * -1 * çapraz(1)+player.transform.right * çapraz(1);
 					}
 
 				}
@@ -203,7 +202,7 @@ public class ScreenLeftInput : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 					
 					rangeWalk(0f, -1f);
 					player.transform.Translate(-Vector3.forward * Time.deltaTime * rangeHiz);
-					rangeVector=player.transform.forward*-1*a_deger(1);
+					rangeVector=player.transform.forward*-1*çapraz(1);
 				}
 
 

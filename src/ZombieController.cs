@@ -14,7 +14,7 @@ public class ZombieController : MonoBehaviour
     Quaternion HeadRotFirst, ChestRotFirst;
     Rigidbody[] rigid1;
     Vector3 RightHandFirstPos, LeftHandFirstPos;
-    Vector3 rightHintFirstPos, leftHintFirstPos;
+    Vector3 SagAyakFirstPos, solAyakFirstPos;
     public bool dead;
     public bool deadDoİtForOnce;
     public GameObject playerr;
@@ -81,8 +81,8 @@ public class ZombieController : MonoBehaviour
             RightHandFirstPos = RightHand.localPosition;
             LeftHandFirstPos = LeftHand.localPosition;
 
-            rightHintFirstPos = SagAyak.localPosition;
-            leftHintFirstPos = solAyak.localPosition;
+            SagAyakFirstPos = SagAyak.localPosition;
+            solAyakFirstPos = solAyak.localPosition;
 
         }
         rigid1 = GetComponentsInChildren<Rigidbody>();
@@ -384,10 +384,10 @@ public class ZombieController : MonoBehaviour
             LeftHand.localPosition = Vector3.Lerp(LeftHand.localPosition, LeftHandFirstPos, Time.deltaTime * 5);
 
             solAyak.transform.eulerAngles = Vector3.zero;
-            solAyak.localPosition = Vector3.Lerp(solAyak.localPosition, leftHintFirstPos, Time.deltaTime * 5);
+            solAyak.localPosition = Vector3.Lerp(solAyak.localPosition, solAyakFirstPos, Time.deltaTime * 5);
 
             SagAyak.transform.eulerAngles = Vector3.zero;
-            SagAyak.localPosition = Vector3.Lerp(SagAyak.localPosition, rightHintFirstPos, Time.deltaTime * 5);
+            SagAyak.localPosition = Vector3.Lerp(SagAyak.localPosition, SagAyakFirstPos, Time.deltaTime * 5);
 
         }
     }

@@ -18,8 +18,8 @@ public GameObject ikinciKapi;
 	public Transform[] RangeBoxPoints;
 	private float süre;
 	private float tekrarla;
-	private int i;
-	private int t;
+	private int gösterilen;
+	private int ödül;
 	private bool take;
 	public int[] fiyatlar;
 	public system syt;
@@ -36,8 +36,8 @@ public GameObject ikinciKapi;
 void Update ()
 {
 	// Spin timeline in seconds of süre: from 1 to 2 RangeBox eases to point 1, from 2 to 4 it
-	// cycles its children, from 4 to 12 it shows prize t and its icon, after 12 it eases back and
-	// hides the UI, and after 14 everything resets.
+	// cycles its children, from 4 to 12 it shows prize ödül and its icon, after 12 it eases back
+	// and hides the UI, and after 14 everything resets.
 	if (box) {
 		AmmoBox.gameObject.GetComponent<Animator> ().SetBool ("aa", true);
 		süre += Time.deltaTime;
@@ -46,28 +46,28 @@ void Update ()
 		}
 		if (süre > 2 && süre < 4) {
 			// Every 0.3 s the current child is hidden and the next is shown, wrapping after the
-			// last; with 5 children, i goes 3, 4, 0, 1.
+			// last; with 5 children, gösterilen goes 3, 4, 0, 1.
 			if (tekrarla < 0.3f) {
 				tekrarla += Time.deltaTime;
 			} else {
 				tekrarla = 0;
-				RangeBox.GetChild (i).gameObject.SetActive (false);
-				if (i < RangeBox.childCount-1) {
-					i++;
+				RangeBox.GetChild (gösterilen).gameObject.SetActive (false);
+				if (gösterilen < RangeBox.childCount-1) {
+					gösterilen++;
 				} else {
-					i = 0;
+					gösterilen = 0;
 				}
-				RangeBox.GetChild (i).gameObject.SetActive (true);
+				RangeBox.GetChild (gösterilen).gameObject.SetActive (true);
 
 			}
 		}
 		// The prize child's name must parse as an int weapon ID, which also indexes wepIcons.
 		if (süre > 4 && süre < 12) {
-			RangeBox.GetChild (i).gameObject.SetActive (false);
-			RangeBox.GetChild (t).gameObject.SetActive (true);
+			RangeBox.GetChild (gösterilen).gameObject.SetActive (false);
+			RangeBox.GetChild (ödül).gameObject.SetActive (true);
 			take = true;
 			GetComponent<Image> ().enabled = true;
-int wepID=int.Parse(RangeBox.GetChild (t).name);
+int wepID=int.Parse(RangeBox.GetChild (ödül).name);
 			GetComponent<Image> ().sprite = player.GetComponent<weapon> ().wepIcons[wepID];
 			transform.GetChild (0).gameObject.SetActive (true);
 		}
@@ -83,7 +83,7 @@ int wepID=int.Parse(RangeBox.GetChild (t).name);
 		// be bought.
 		if (süre > 14) {
 			take = false;
-			RangeBox.GetChild (t).gameObject.SetActive (false);
+			RangeBox.GetChild (ödül).gameObject.SetActive (false);
 			süre = 0;
 			tekrarla = 0;
 			box = false;
@@ -131,11 +131,11 @@ if(player.GetComponent<player>().box){
 			// !box and !take block a new spin while one runs or a prize is still waiting to be collected.
 			if ( !box&& !take&& syt.para >= fiyatlar[2]) {
 				box = true;
-				// i picks the first child shown in the cycle and t picks the prize on its own; int
-				// Random.Range excludes the maximum, so both are valid child indices.
-				i = Random.Range (0, RangeBox.childCount);
-				RangeBox.GetChild (i).gameObject.SetActive (true);
-				t = Random.Range (0, RangeBox.childCount);
+				// gösterilen picks the first child shown in the cycle and ödül picks the prize on its
+				// own; int Random.Range excludes the maximum, so both are valid child indices.
+				gösterilen = Random.Range (0, RangeBox.childCount);
+				RangeBox.GetChild (gösterilen).gameObject.SetActive (true);
+				ödül = Random.Range (0, RangeBox.childCount);
 				GetComponent<Image> ().enabled = false;
 				transform.GetChild (0).gameObject.SetActive (false);
 				transform.GetChild (1).gameObject.SetActive (false);
@@ -147,7 +147,7 @@ if(player.GetComponent<player>().box){
 // take stays true from second 4 until the prize is collected or the reset after 14, and collecting
 // sets süre to 12 so the next Update starts the closing phase.
 if(take){
-int wepID=int.Parse(RangeBox.GetChild (t).name);
+int wepID=int.Parse(RangeBox.GetChild (ödül).name);
 		if (wep.EquipWeapon.Count < wep.maxWeapon) {
 						wep.EquipWeapon.Add (wepID);
 						int a = wep.EquipWeapon.IndexOf (wep.weaponID) + 1;

@@ -92,8 +92,8 @@ public class system : MonoBehaviour {
 			}else{
 				if(CurrentZombiePoint < MaxZombiePoint){
 					mutantTime = 0;
-					int patır = UnityEngine.Random.Range(0, SpawnPoint_Yer.Length);
-					Instantiate(mutant, SpawnPoint_Yer[patır].position, mutant.transform.rotation);
+					int nokta = UnityEngine.Random.Range(0, SpawnPoint_Yer.Length);
+					Instantiate(mutant, SpawnPoint_Yer[nokta].position, mutant.transform.rotation);
 					CurrentZombiePoint++;
 					mutantTargetTime = (UnityEngine.Random.Range(150, 300));
 				}
@@ -250,8 +250,8 @@ public class system : MonoBehaviour {
 		int serp = UnityEngine.Random.Range(0,2);
 		if(serp == 0){
 			print("ard1");
-			int bb = UnityEngine.Random.Range(2, 5);
-			for (int i = 0; i < bb; i++) {
+			int sayı = UnityEngine.Random.Range(2, 5);
+			for (int i = 0; i < sayı; i++) {
 				Vector3 s = yerEdin (spawnPoints);
 				int ty = UnityEngine.Random.Range (0, zombie.Length);
 				GameObject zom = Instantiate(zombie[ty], s, zombie[ty].transform.rotation);
@@ -276,21 +276,21 @@ public class system : MonoBehaviour {
 	/// and uses SpawnPoint_Yer, and any other Room returns the zero vector.
 	/// </summary>
 	Vector3 yerEdin(Transform[] poss){
-		Vector3 txt = new Vector3();
+		Vector3 yer = new Vector3();
 
 		if(Room == 0){
-			int patır = UnityEngine.Random.Range(0, poss.Length-1);
-			txt = poss[patır].position;
+			int nokta = UnityEngine.Random.Range(0, poss.Length-1);
+			yer = poss[nokta].position;
 		}
 		if(Room == 1){
-			int patır = UnityEngine.Random.Range (0, poss.Length);
-			txt = poss[patır].position;
+			int nokta = UnityEngine.Random.Range (0, poss.Length);
+			yer = poss[nokta].position;
 		}
 		if(Room == 2){
-			int patır = UnityEngine.Random.Range (0, SpawnPoint_Yer.Length);
-			txt = SpawnPoint_Yer[patır].position;
+			int nokta = UnityEngine.Random.Range (0, SpawnPoint_Yer.Length);
+			yer = SpawnPoint_Yer[nokta].position;
 		}
-		return txt;	
+		return yer;	
 	}
 
 	/// <summary>
@@ -301,7 +301,7 @@ public class system : MonoBehaviour {
 	void zorluk(Transform[] pos, int tür){
 		if(CurrentZombiePoint < MaxZombiePoint){
 			if(Room == 0){
-				int patır = UnityEngine.Random.Range(0, spawnPoints.Length-1);
+				int nokta = UnityEngine.Random.Range(0, spawnPoints.Length-1);
 				GameObject kullanılcak;
 
 				int ty = UnityEngine.Random.Range (0, zombie.Length);
@@ -311,7 +311,7 @@ public class system : MonoBehaviour {
 				}else{
 					kullanılcak = kurt_Prefab;
 				}
-				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation);
+				GameObject zomm = Instantiate(kullanılcak, pos[nokta].position, kullanılcak.transform.rotation);
 				if(tür == 0){
 					
 					CurrentZombiePoint++;
@@ -328,7 +328,7 @@ public class system : MonoBehaviour {
 				}
 			}
 			if(Room == 1){
-				int patır = UnityEngine.Random.Range (0, spawnPoints.Length);
+				int nokta = UnityEngine.Random.Range (0, spawnPoints.Length);
 
 				GameObject kullanılcak;
 
@@ -339,7 +339,7 @@ public class system : MonoBehaviour {
 				}else{
 					kullanılcak = kurt_Prefab;
 				}
-				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation);
+				GameObject zomm = Instantiate(kullanılcak, pos[nokta].position, kullanılcak.transform.rotation);
 				if(tür == 0){
 					CurrentZombiePoint++;
 					normal++;
@@ -355,7 +355,7 @@ public class system : MonoBehaviour {
 				}
 			}
 			if(Room == 2){
-				int patır = UnityEngine.Random.Range (0, SpawnPoint_Yer.Length);
+				int nokta = UnityEngine.Random.Range (0, SpawnPoint_Yer.Length);
 				GameObject kullanılcak;
 
 				int ty = UnityEngine.Random.Range (0, zombie.Length);
@@ -365,7 +365,7 @@ public class system : MonoBehaviour {
 				}else{
 					kullanılcak = kurt_Prefab;
 				}
-				GameObject zomm = Instantiate(kullanılcak, pos[patır].position, kullanılcak.transform.rotation);
+				GameObject zomm = Instantiate(kullanılcak, pos[nokta].position, kullanılcak.transform.rotation);
 				if(tür == 0){
 					CurrentZombiePoint++;
 					normal++;

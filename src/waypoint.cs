@@ -25,9 +25,9 @@ public class waypoint : MonoBehaviour {
 				node.Add(pathTransform[i]);
 		}
 		for(int i = 0; i < node.Count; i++){
-			Vector3 curret = node[i].position;
+			Vector3 current = node[i].position;
 			Gizmos.color = Color.white;
-			Gizmos.DrawWireSphere(curret, 0.2f);
+			Gizmos.DrawWireSphere(current, 0.2f);
 		}
 	}
 }
