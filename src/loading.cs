@@ -1,6 +1,6 @@
 /*
  * Grows a loading bar over five seconds. It then removes the loading UI, sets MaxZombiePoint on
- * the system object to 2 and enables the player's reklam component.
+ * the system object to 2 and enables the player's reklam2 component.
  */
 using UnityEngine;
 

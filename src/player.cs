@@ -1,7 +1,7 @@
 /*
  * Controls the player's health, survival time, reloading and gun placement. Every health change
  * goes through can_düzenle, which clamps health, scales the bar and, at 0, runs game over with
- * results, saved bests and the reklam interstitial. Update counts survival time, regenerates
+ * results, saved bests and the reklam2 interstitial. Update counts survival time, regenerates
  * health 30 s after healSüre was last zeroed and steps the 2 s reload. LateUpdate moves the active
  * gun between hip and aim poses under GunPos using FireWeapon.rangeFloat. g1 and g2, which
  * onAnimator reads for hand IK, are switched between the reload grips and the gun's own.
